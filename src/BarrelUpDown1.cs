@@ -1,0 +1,66 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Moves the object up 1.2 units and back down, with a one-second pause at each end.
+/// </summary>
+public class BarrelUpDown1 : MonoBehaviour {
+
+    // Use this for initialization
+    float var, value;
+    bool ismove, isco;
+    void Start()
+    {
+        ismove = false;
+        isco = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        if (!ismove && !isco)
+        {
+            // The step is per frame and scaled by timeScale, so pausing (scale 0) freezes it. At
+            // scale 1 one leg takes about 34 frames.
+            transform.Translate(0, Time.timeScale * 0.035f, 0);
+            var += Time.timeScale * 0.035f;
+            value = transform.position.y;
+            if (var >= 1.2)
+            {
+                // Setting isco here ends this leg while the wait runs.
+                isco = true;
+                StartCoroutine(isMoveTrue());
+            }
+        }
+
+        if (ismove && isco)
+        {
+            transform.Translate(0, -Time.timeScale * 0.035f, 0);
+            var -= Time.timeScale * 0.035f;
+            value = transform.position.y;
+            if (var <= 0f)
+            {
+                isco = false;
+                StartCoroutine(isMoveFalse());
+
+            }
+        }
+
+        print(var);
+
+    }
+
+    IEnumerator isMoveTrue()
+    {
+        yield return new WaitForSeconds(1f);
+        ismove = true;
+    }
+
+    IEnumerator isMoveFalse()
+    {
+        yield return new WaitForSeconds(1f);
+        ismove = false;
+    }
+}

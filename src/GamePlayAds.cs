@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows an ad every time this object is enabled.
+/// </summary>
+public class GamePlayAds : MonoBehaviour
+{
+      //==== Show Ads ====//
+	void OnEnable ()
+	{
+		AdsManager.Instance.ShowStartApp ();
+    }
+
+	void OnDisable ()
+	{
+		
+	}
+}
