@@ -204,7 +204,11 @@ public class BottleCountForLevelComplete : MonoBehaviour {
 
         }
 
-      
+        // A completed level unlocks the next one in the level menu, up to the last, level 20.
+        if (LevelCompletePanel.activeSelf && MainMenu.levelNo < 20 && PlayerPrefs.GetInt("levels") <= MainMenu.levelNo)
+        {
+            PlayerPrefs.SetInt("levels", MainMenu.levelNo + 1);
+        }
     }
 
 }
