@@ -68,27 +68,29 @@ Engine.AddScene("GamePlay", () =>
 });
 
 // The engine's physics and the game's gun break a bottle in the game; here a shot does it.
-string Shoot()
+void Shoot()
 {
     var bottle = counter.Bottles.FirstOrDefault(b => b.activeSelf);
-    if (bottle == null) return "no bottle left";
+    if (bottle == null) return;
     bottle.SetActive(false);
     counter.bottleCounter--;
     BulletsCountForLevelFail.bulletCount--;
-    return null;
 }
 
-var clicks = new Dictionary<string, Func<string>>
+var clicks = new Dictionary<string, Action>
 {
     ["shoot"] = Shoot,
-    ["fail"] = () => { failPanel.SetActive(true); return null; },
-    ["pause"] = () => { gui.Pause(); return null; },
-    ["resume"] = () => { gui.Resume(); return null; },
-    ["restart"] = () => { gui.Restart(); return null; },
-    ["next"] = () => { gui.Next(); return null; },
-    ["menu"] = () => { gui.Menu(); return null; },
-    ["tasks"] = () => { gui.Countinue_Tasks(); return null; },
+    ["fail"] = () => failPanel.SetActive(true),
+    ["pause"] = () => gui.Pause(),
+    ["resume"] = () => gui.Resume(),
+    ["restart"] = () => gui.Restart(),
+    ["next"] = () => gui.Next(),
+    ["menu"] = () => gui.Menu(),
+    ["tasks"] = () => gui.Countinue_Tasks(),
 };
+
+// A shown lock image covers its level's button.
+bool Locked(int level) => level > 1 && levels.transform.GetChild(level + 18).gameObject.activeSelf;
 
 string Run(string command, string argument)
 {
@@ -103,13 +105,12 @@ string Run(string command, string argument)
         }
         if (!inMenu) return "the level buttons are in the menu";
         if (number > 20) return "there are 20 levels";
-        // A shown lock image covers its level's button.
-        if (number > 1 && levels.transform.GetChild(number + 18).gameObject.activeSelf) return $"level {number} is locked";
+        if (Locked(number)) return $"level {number} is locked";
         menu.PlayLevel(number);
     }
     else if (!clicks.ContainsKey(command)) return $"unknown command {command}";
     else if (inMenu) return $"{command} is played in a level, not in the menu";
-    else if (clicks[command]() is string answer) return answer;
+    else clicks[command]();
     Engine.Frame();
     return null;
 }
@@ -119,7 +120,7 @@ void State()
     Console.WriteLine($"scene {(Application.loadedLevel == 0 ? "MainMenu" : "GamePlay")}, level {MainMenu.levelNo}");
     if (Application.loadedLevel == 0)
     {
-        var locked = Enumerable.Range(2, 19).Where(level => levels.transform.GetChild(level + 18).gameObject.activeSelf);
+        var locked = Enumerable.Range(2, 19).Where(Locked);
         Console.WriteLine("locked levels: " + string.Join(" ", locked));
     }
     else
