@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class BarrelUpDown : MonoBehaviour {
     // Use this for initialization
-    float var,value;
+    float offset,value;
     bool ismove,isco;
 	void Start () {
         ismove = false;
@@ -22,9 +22,9 @@ public class BarrelUpDown : MonoBehaviour {
             // The step is per frame and scaled by timeScale, so pausing (scale 0) freezes it. At
             // scale 1 one leg takes about 27 frames.
             transform.Translate(0, -Time.timeScale * 0.045f, 0);
-            var += Time.timeScale * 0.045f;
+            offset += Time.timeScale * 0.045f;
             value = transform.position.y;
-            if (var >= 1.2)
+            if (offset >= 1.2)
             {
                 // Setting isco here ends this leg while the wait runs.
                 isco = true;
@@ -35,9 +35,9 @@ public class BarrelUpDown : MonoBehaviour {
         if (ismove && isco)
         {
             transform.Translate(0, Time.timeScale * 0.045f, 0);
-            var-= Time.timeScale* 0.045f;
+            offset-= Time.timeScale* 0.045f;
             value = transform.position.y;
-            if (var <= 0f)
+            if (offset <= 0f)
             {
                 isco = false;
                 StartCoroutine(isMoveFalse());
@@ -45,7 +45,7 @@ public class BarrelUpDown : MonoBehaviour {
             }
         }
 
-        print(var);
+        print(offset);
 
     }
 

@@ -8,7 +8,7 @@ using UnityEngine;
 public class BarrelUpDown1 : MonoBehaviour {
 
     // Use this for initialization
-    float var, value;
+    float offset, value;
     bool ismove, isco;
     void Start()
     {
@@ -25,9 +25,9 @@ public class BarrelUpDown1 : MonoBehaviour {
             // The step is per frame and scaled by timeScale, so pausing (scale 0) freezes it. At
             // scale 1 one leg takes about 34 frames.
             transform.Translate(0, Time.timeScale * 0.035f, 0);
-            var += Time.timeScale * 0.035f;
+            offset += Time.timeScale * 0.035f;
             value = transform.position.y;
-            if (var >= 1.2)
+            if (offset >= 1.2)
             {
                 // Setting isco here ends this leg while the wait runs.
                 isco = true;
@@ -38,9 +38,9 @@ public class BarrelUpDown1 : MonoBehaviour {
         if (ismove && isco)
         {
             transform.Translate(0, -Time.timeScale * 0.035f, 0);
-            var -= Time.timeScale * 0.035f;
+            offset -= Time.timeScale * 0.035f;
             value = transform.position.y;
-            if (var <= 0f)
+            if (offset <= 0f)
             {
                 isco = false;
                 StartCoroutine(isMoveFalse());
@@ -48,7 +48,7 @@ public class BarrelUpDown1 : MonoBehaviour {
             }
         }
 
-        print(var);
+        print(offset);
 
     }
 

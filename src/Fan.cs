@@ -9,7 +9,7 @@ using UnityEngine;
 public class Fan : MonoBehaviour {
 
     // Use this for initialization
-    float var, value;
+    float offset, value;
     bool ismove, isco;
     void Start()
     {
@@ -26,9 +26,9 @@ public class Fan : MonoBehaviour {
             transform.Rotate(0, 0, Time.timeScale * 1.2f);
             // The counter moves 0.02 for every 1.2 degrees. Going from 0 to 0.6 takes 30 frames,
             // which is 36 degrees at scale 1.
-            var += Time.timeScale * 0.02f;
+            offset += Time.timeScale * 0.02f;
             value = transform.position.y;
-            if (var >= 0.6)
+            if (offset >= 0.6)
             {
                 isco = true;
                 StartCoroutine(isMoveTrue());
@@ -38,10 +38,10 @@ public class Fan : MonoBehaviour {
         if (ismove && isco)
         {
             transform.Rotate(0, 0, -Time.timeScale * 1.2f);
-            var -= Time.timeScale * 0.02f;
+            offset -= Time.timeScale * 0.02f;
             value = transform.position.y;
             // The return leg runs to -0.6, so the swing is symmetric about the start.
-            if (var <= -0.6)
+            if (offset <= -0.6)
             {
                 isco = false;
                 StartCoroutine(isMoveFalse());
@@ -49,7 +49,7 @@ public class Fan : MonoBehaviour {
             }
         }
 
-        print(var);
+        print(offset);
 
     }
 

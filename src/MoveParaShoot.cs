@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class MoveParaShoot : MonoBehaviour {
     // Use this for initialization
-    float var;
+    float offset;
     bool ismove;
 
     void Start()
@@ -23,8 +23,8 @@ public class MoveParaShoot : MonoBehaviour {
             // The step is per frame and scaled by timeScale; each leg takes about 140 to 150
             // frames at scale 1.
             transform.Translate(-Time.timeScale*0.05f, 0, 0);
-            var += Time.timeScale * 0.05f;
-            if (var >= 7.5)
+            offset += Time.timeScale * 0.05f;
+            if (offset >= 7.5)
             {
                 ismove = true;
             }
@@ -33,12 +33,12 @@ public class MoveParaShoot : MonoBehaviour {
         if (ismove)
         {
             transform.Translate(Time.timeScale * 0.05f, 0, 0);
-            var -= Time.timeScale * 0.05f;
-            if (var <= 0.5)
+            offset -= Time.timeScale * 0.05f;
+            if (offset <= 0.5)
             {
                 ismove = false;
             }
         }
-        print(var);
+        print(offset);
     }
 }
