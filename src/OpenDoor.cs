@@ -9,18 +9,18 @@ using UnityEngine;
 public class OpenDoor : MonoBehaviour {
 
     // Use this for initialization
-    bool var;
+    bool isOpen;
     void Start () {
-        var = false;
+        isOpen = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if(var == false)
+		if(isOpen == false)
         {
             StartCoroutine(open());
         }
-        else if(var == true)
+        else if(isOpen == true)
         {
             StartCoroutine(close());
         }
@@ -34,7 +34,7 @@ public class OpenDoor : MonoBehaviour {
         transform.GetChild(2).gameObject.SetActive(false);
         transform.GetChild(3).gameObject.SetActive(true);
         transform.GetChild(4).gameObject.SetActive(true);
-        var = true;
+        isOpen = true;
     }
 
     IEnumerator close()
@@ -44,6 +44,6 @@ public class OpenDoor : MonoBehaviour {
         transform.GetChild(4).gameObject.SetActive(false);
         transform.GetChild(1).gameObject.SetActive(true);
         transform.GetChild(2).gameObject.SetActive(true);
-        var = false;
+        isOpen = false;
     }
 }
