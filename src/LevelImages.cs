@@ -7,8 +7,7 @@ public class LevelImages : MonoBehaviour {
     // Use this for initialization
     void Start () {
         // A missing key reads as 0, so the loop hides nothing.
-        int a = PlayerPrefs.GetInt("levels");
-        LevelsUnlock(a);
+        LevelsUnlock(PlayerPrefs.GetInt("levels"));
        
 	}
 	
@@ -18,9 +17,9 @@ public class LevelImages : MonoBehaviour {
 		
 	}
 
-    void LevelsUnlock(int a)
+    void LevelsUnlock(int unlockedLevels)
     {
-        for(int i=2; i<=a ; i++)
+        for(int i=2; i<=unlockedLevels ; i++)
         {
             // Level i's lock image is child i + 18. For example, level 2 hides child 20.
             Levels.transform.GetChild(i + 18).gameObject.SetActive(false);
